@@ -46,8 +46,8 @@ foreach (int id in values.Skip(1).Select(int.Parse))
     BarkasTruck.TruckBehaviour behaviour = car.GetComponent<BarkasTruck.TruckBehaviour>();
     behaviour.Start();
     behaviour.Update();
-    var bodies = new[] { ("Truck", behaviour.Truck), ("Tanker", behaviour.Tanker), ("Plato", behaviour.Plato), ("Katona", behaviour.Katona) }
-        .Where(body => body.Item2 != null).Select(body => (Name: body.Item1, Root: body.Item2.transform)).ToList();
+    var bodies = new (string Name, GameObject Body)[] { ("Truck", behaviour.Truck), ("Tanker", behaviour.Tanker), ("Plato", behaviour.Plato), ("Katona", behaviour.Katona) }
+        .Where(body => body.Body != null).Select(body => (body.Name, Root: body.Body.transform)).ToList();
     Console.WriteLine($"id {id}: body {behaviour.randInt}");
     foreach (var body in bodies)
     {
