@@ -472,19 +472,16 @@ namespace truck
                         Tanker.transform.localPosition = new Vector3(0f, -0.2f, -1.4f);
                         Tanker.transform.localEulerAngles = Vector3.zero;
                         // newTank refers to the tankscript on the gcar01 template itself, not a
-                        // copy, so the maxC write below applies to that template's F.
+                        // copy, so it is only read, as the pattern for this truck's tank.
                         tankscript newTank = itemdatabase.d.gcar01.GetComponent<tankscript>();
 
-                        // Sets F.maxC to 900 on the gcar01 template's tankscript before it is used
-                        // as the pattern for this truck's tank.
-                        newTank.F.maxC = 900f;
-
-                        // Builds this truck's own tankscript from the gcar01 one, only when none
-                        // exists. If a tankscript was already present, the tank field stays null
-                        // and the caps below receive null.
+                        // Builds this truck's own tankscript from the gcar01 one and sets its
+                        // F.maxC to 900, only when none exists. If a tankscript was already
+                        // present, the tank field stays null and the caps below receive null.
                         if (gameObject.GetComponent<tankscript>() == null)
                         {
                             tank = gameObject.CopyComponent(newTank);
+                            tank.F.maxC = 900f;
                         }
 
                         // All three caps (Tanker children 10/0, 8/0 and 11/0) point at the same

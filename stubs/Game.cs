@@ -54,7 +54,9 @@ public class tankscript : MonoBehaviour
     public fluidcontainer F = new fluidcontainer();
 }
 
-public class fluidcontainer
+// A value, as the engine gives each component its own copy of its serialized data: every tankscript,
+// instantiated or copied, holds its own container.
+public struct fluidcontainer
 {
     public float maxC;
 }

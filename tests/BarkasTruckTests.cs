@@ -175,6 +175,7 @@ public class BarkasTruckTests
         tankscript tank = truck.GetComponent<tankscript>();
         Assert.NotSame(itemdatabase.d.gcar01.GetComponent<tankscript>(), tank);
         Assert.Equal(900f, tank.F.maxC);
+        Assert.Equal(0f, itemdatabase.d.gcar01.GetComponent<tankscript>().F.maxC);
         Assert.All(new[] { 10, 8, 11 }, cap => Assert.Same(tank, Part(truck.Tanker, cap, 0).GetComponent<tankcapscript>().Tank));
         Assert.Same(Part(truck.gameObject, 6, 15, 2).GetComponent<tankscript>(), truck.GetComponent<carscript>().Tank);
         Assert.Same(Paint(truck.gameObject, 8, 0), Paint(truck.Tanker, 0));
