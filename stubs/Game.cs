@@ -51,7 +51,7 @@ public class carscript : MonoBehaviour
 
 public class tankscript : MonoBehaviour
 {
-    public fluidcontainer F = new fluidcontainer();
+    public fluidcontainer F;
 }
 
 // A value, as the engine gives each component its own copy of its serialized data: every tankscript,
