@@ -1006,14 +1006,14 @@ namespace truck
                     // cleared.
                     if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) != null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
+                        gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
                     }
 
                     // Tests the same child as the branch above with the opposite condition, so
                     // exactly one of the two assignments runs each frame.
                     if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) == null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = null;
+                        gameObject.GetComponent<carscript>().Tank = null;
                     }
                 }
 
@@ -1081,14 +1081,14 @@ namespace truck
                     Truck.transform.GetChild(3).GetChild(1).gameObject.GetComponent<MeshRenderer>().material = Mat;
 
                     // Same per-frame Tank hand-off as case 3, using car child 6/15/2.
-                    if (base.gameObject.transform.GetChild(6).GetChild(15).GetChild(2) != null)
+                    if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) != null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
+                        gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
                     }
 
                     if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) == null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = null;
+                        gameObject.GetComponent<carscript>().Tank = null;
                     }
 
                     // A repeat of the assignment to Truck child 3 made a few lines above, with the
@@ -1141,14 +1141,14 @@ namespace truck
 
                     // The Tank hand-off runs before the painting here, but it depends only on car
                     // child 6/15/2, so the order does not change the result.
-                    if (base.gameObject.transform.GetChild(6).GetChild(15).GetChild(2) != null)
+                    if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) != null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
+                        gameObject.GetComponent<carscript>().Tank = gameObject.transform.GetChild(6).GetChild(15).GetChild(2).gameObject.GetComponent<tankscript>();
                     }
 
                     if (gameObject.transform.GetChild(6).GetChild(15).GetChild(2) == null)
                     {
-                        base.gameObject.GetComponent<carscript>().Tank = null;
+                        gameObject.GetComponent<carscript>().Tank = null;
                     }
 
                     Mat = gameObject.transform.GetChild(8).GetChild(0).gameObject.GetComponent<MeshRenderer>().material;
