@@ -322,7 +322,7 @@ namespace truck
                         // 5.577833), hides car children 8/0, 8/2, 8/22 and 8/24, and moves car
                         // child 8/25 to (0, 0.22, -3.8).
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         // Child 8/0 is hidden here, but Update still reads its MeshRenderer
                         // material every frame. So it serves as the paint source for the body even
@@ -385,7 +385,7 @@ namespace truck
                     if (randInt == 2)
                     {
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         gameObject.transform.GetChild(8).GetChild(0).gameObject.SetActive(false);
                         gameObject.transform.GetChild(8).GetChild(2).gameObject.SetActive(false);
@@ -491,7 +491,7 @@ namespace truck
                         Tanker.transform.GetChild(8).GetChild(0).gameObject.GetComponent<tankcapscript>().Tank = tank;
                         Tanker.transform.GetChild(11).GetChild(0).gameObject.GetComponent<tankcapscript>().Tank = tank;
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         gameObject.transform.GetChild(8).GetChild(0).gameObject.SetActive(false);
                         gameObject.transform.GetChild(8).GetChild(2).gameObject.SetActive(false);
@@ -561,7 +561,7 @@ namespace truck
                         Plato.gameObject.SetActive(true);
 
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         gameObject.transform.GetChild(8).GetChild(0).gameObject.SetActive(false);
                         gameObject.transform.GetChild(8).GetChild(2).gameObject.SetActive(false);
@@ -626,7 +626,7 @@ namespace truck
                         Katona.gameObject.SetActive(true);
 
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         gameObject.transform.GetChild(8).GetChild(0).gameObject.SetActive(false);
                         gameObject.transform.GetChild(8).GetChild(2).gameObject.SetActive(false);
@@ -678,7 +678,7 @@ namespace truck
                     if (randInt == 6)
                     {
                         gameObject.transform.GetChild(5).GetChild(19).localPosition = new Vector3(-0.003399968f, 0.7629629f, -0.995409f);
-                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0f);
+                        gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().center = Vector3.zero;
                         gameObject.transform.GetChild(5).GetChild(19).gameObject.GetComponent<BoxCollider>().size = new Vector3(1.557709f, 1.9f, 5.577833f);
                         gameObject.transform.GetChild(8).GetChild(0).gameObject.SetActive(false);
                         gameObject.transform.GetChild(8).GetChild(2).gameObject.SetActive(false);
